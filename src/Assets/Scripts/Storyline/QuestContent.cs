@@ -1,0 +1,11 @@
+using BehaviorDesigner.Runtime;
+using UnityEngine;
+
+public class QuestContent : MonoBehaviour
+{
+    private BehaviorTree bh;
+    public void QuestContentUpdate()
+    {
+        BehaviorManager.instance.Tick(bh);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Undying.Storyline
+{
+    public interface IGraphProcessor
+    {
+        void Run();
+    }
+}

@@ -1,0 +1,23 @@
+using GraphProcessor;
+
+namespace Undying.Storyline
+{
+    [ShowInGraph(typeof(QuestGraphBase)), NodeMenuItem("QuestGraph/Start")]
+    public class StartTaskNode : StorylineBaseNode
+    {
+        [Output]
+        public int output;
+
+        public override string name => "Start(Task)";
+
+        protected override void Process()
+        {
+            this.OutputValue = 2;
+        }
+
+        protected override QuestState GetState()
+        {
+            return QuestState.Entered;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Undying.Storyline
+{
+    public abstract class TaskGraphNode : StorylineBaseNode
+    {
+    }
+}

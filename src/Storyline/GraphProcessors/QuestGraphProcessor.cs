@@ -1,0 +1,16 @@
+namespace Undying.Storyline
+{
+    public class QuestGraphProcessor : IGraphProcessor
+    {
+        public QuestGraphBase questGraph;
+
+        public QuestGraphProcessor(QuestGraphBase graph)
+        {
+            questGraph = graph;
+        }
+
+        public void Run()
+        {
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using GraphProcessor;
+using UnityEngine;
+using UnityEngine.Serialization;
+
+namespace Undying.Storyline
+{
+    [ShowInGraph(typeof(StorylineGraph)), NodeMenuItem("End")]
+    public class EndNode : StorylineBaseNode
+    {
+        public override string name => "End(Quest)";
+
+        protected override void Process()
+        {
+            if (this.graph is QuestGraphBase)
+            {
+                switch (this.State)
+                {
+                    case QuestState.Disabled:
+                        this.State = QuestState.Disabled;
+                        break;
+                    case QuestState.Enable:
+                        if (this.InputValue == 2)
+                        {
+                            this.State = QuestState.Entered;
+                        }
+                        break;
+                    case QuestState.Entered:
+                        this.State = QuestState.Disabled;
+                        break;
+                    case QuestState.Completed:
+                        this.State = QuestState.Disabled;
+                        break;
+                    default:
+                        throw new ArgumentOutOfRangeException();
+                }
+            }
+            OutputValue = (int)State;
+        }
+    }
+}
