@@ -42,7 +42,7 @@ namespace Undying.Storyline
 
             foreach (SerializableEdge edge in edges)
             {
-                if ((int)edge.passThroughValue != 2)
+                if ((int)edge.passThroughBuffer != 2)
                 {
                     return 0;
                 }

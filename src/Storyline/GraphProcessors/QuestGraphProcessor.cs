@@ -11,6 +11,10 @@ namespace Undying.Storyline
 
         public void Run()
         {
+            foreach (StorylineBaseNode node in questGraph.GetNodesInComputeOrder())
+            {
+                node.Run();
+            }
         }
     }
 }

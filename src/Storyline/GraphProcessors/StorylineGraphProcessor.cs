@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Undying.Storyline
 {
@@ -16,6 +17,24 @@ namespace Undying.Storyline
         public void Run()
         {
             runningQuestGraphs.Clear();
+            foreach (StorylineBaseNode node in storylineGraph.GetNodesInComputeOrder())
+            {
+                node.Run();
+            }
+
+            foreach (QuestBaseNode quest in storylineGraph.nodes.OfType<QuestBaseNode>())
+            {
+                if (quest.questGraph != null && (quest.State == QuestState.Enable || quest.State == QuestState.Entered))
+                {
+                    runningQuestGraphs.Add(quest.questGraph);
+                }
+            }
+            storylineGraph.runningquesrGprahs = new HashSet<QuestGraphBase>(runningQuestGraphs);
+
+            foreach (QuestGraphBase questGraph in runningQuestGraphs)
+            {
+                new QuestGraphProcessor(questGraph).Run();
+            }
         }
     }
 }

@@ -8,7 +8,22 @@ namespace Undying.Storyline
     [ShowInGraph(typeof(StorylineGraph)), NodeMenuItem("End")]
     public class EndNode : StorylineBaseNode
     {
+        [NonSerialized, Input]
+        public int input;
+
+        private QuestState internalState;
+
         public override string name => "End(Quest)";
+
+        protected override QuestState GetState()
+        {
+            return this.internalState;
+        }
+
+        protected override void SetState(QuestState state)
+        {
+            this.internalState = state;
+        }
 
         protected override void Process()
         {

@@ -53,4 +53,20 @@ namespace Undying.Storyline
             OutputValue = (int)State;
         }
     }
+
+    [NodeMenuItem("Quest")]
+    public class QuestNode : QuestBaseNode
+    {
+        private QuestState internalState;
+
+        protected override QuestState GetState()
+        {
+            return this.internalState;
+        }
+
+        protected override void SetState(QuestState state)
+        {
+            this.internalState = state;
+        }
+    }
 }

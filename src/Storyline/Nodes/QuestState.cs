@@ -1,0 +1,10 @@
+namespace Undying.Storyline
+{
+    public enum QuestState
+    {
+        Disabled,
+        Enable,
+        Entered,
+        Completed
+    }
+}
