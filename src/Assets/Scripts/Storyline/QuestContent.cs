@@ -4,6 +4,12 @@ using UnityEngine;
 public class QuestContent : MonoBehaviour
 {
     private BehaviorTree bh;
+
+    void Awake()
+    {
+        bh = GetComponent<BehaviorTree>();
+    }
+
     public void QuestContentUpdate()
     {
         BehaviorManager.instance.Tick(bh);

@@ -34,6 +34,11 @@ namespace Undying.Storyline
     {
         private ExposedParameter sourceParameter;
         private SerializableObject serializedValue;
+
+        public RuntimeParameter(ExposedParameter parameter)
+        {
+            sourceParameter = parameter;
+        }
         
         public string Name => sourceParameter.name;
 
