@@ -86,7 +86,7 @@ namespace GraphProcessor
                 {
                     continue;
                 }
-                NodePort port = new NodePort { owner = this, fieldName = field.Name, displayName = field.Name, acceptMultipleEdges = output?.allowMultiple ?? false };
+                NodePort port = new NodePort { owner = this, displayName = field.Name, acceptMultipleEdges = output?.allowMultiple ?? false };
                 MethodInfo behavior = FindMethod<CustomPortBehaviorAttribute>(a => a.fieldName == field.Name);
                 if (behavior != null)
                 {
@@ -94,6 +94,7 @@ namespace GraphProcessor
                     port.displayName = data.displayName;
                     port.acceptMultipleEdges = data.acceptMultipleEdges;
                 }
+                port.customInput = FindMethod<CustomPortInputAttribute>(a => a.fieldName == field.Name);
                 (input != null ? inputPorts : outputPorts).Add(port);
             }
             Enable();
@@ -112,7 +113,7 @@ namespace GraphProcessor
         {
             foreach (NodePort port in inputPorts)
             {
-                FindMethod<CustomPortInputAttribute>(a => a.fieldName == port.fieldName)?.Invoke(this, new object[] { port.GetEdges() });
+                port.customInput?.Invoke(this, new object[] { port.GetEdges() });
             }
             Process();
         }
@@ -128,11 +129,12 @@ namespace GraphProcessor
     {
         public BaseNode owner;
 
-        public string fieldName;
-
         public string displayName;
 
         public bool acceptMultipleEdges;
+
+        /// <summary> The node's [CustomPortInput] method for this port, if it has one. </summary>
+        internal MethodInfo customInput;
 
         private readonly List<SerializableEdge> edges = new List<SerializableEdge>();
 
