@@ -65,7 +65,7 @@ public class GraphTests
     }
 
     [Fact]
-    public void EndInQuestGraphIsEnteredOnceThenDisabled()
+    public void EndInQuestGraphIsEnabledThenEnteredOnceThenDisabled()
     {
         QuestGraphBase quest = new QuestGraphBase();
         StartTaskNode start = new StartTaskNode();
@@ -75,7 +75,8 @@ public class GraphTests
         quest.Connect(end.inputPorts[0], start.outputPorts[0]);
         QuestGraphProcessor processor = new QuestGraphProcessor(quest);
 
-        end.State = QuestState.Enable;
+        processor.Run();
+        Assert.Equal(QuestState.Enable, end.State);
         processor.Run();
         Assert.Equal(QuestState.Entered, end.State);
         processor.Run();

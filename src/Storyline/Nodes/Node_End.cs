@@ -32,7 +32,10 @@ namespace Undying.Storyline
                 switch (this.State)
                 {
                     case QuestState.Disabled:
-                        this.State = QuestState.Disabled;
+                        if (this.InputValue == 2)
+                        {
+                            this.State = QuestState.Enable;
+                        }
                         break;
                     case QuestState.Enable:
                         if (this.InputValue == 2)
