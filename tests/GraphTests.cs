@@ -30,7 +30,7 @@ public class GraphTests
         Assert.Equal(0, either.OutputValue);
         Assert.Equal(QuestState.Disabled, after.State);
         Assert.Equal(new[] { b.questGraph, a.questGraph }, processor.runningQuestGraphs);
-        Assert.Equal(2, storyline.runningquesrGprahs.Count);
+        Assert.Equal(2, storyline.runningQuestGraphs.Count);
 
         a.State = QuestState.Entered;
         processor.Run();

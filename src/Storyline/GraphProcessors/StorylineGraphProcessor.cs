@@ -29,7 +29,7 @@ namespace Undying.Storyline
                     runningQuestGraphs.Add(quest.questGraph);
                 }
             }
-            storylineGraph.runningquesrGprahs = new HashSet<QuestGraphBase>(runningQuestGraphs);
+            storylineGraph.runningQuestGraphs = new HashSet<QuestGraphBase>(runningQuestGraphs);
 
             foreach (QuestGraphBase questGraph in runningQuestGraphs)
             {

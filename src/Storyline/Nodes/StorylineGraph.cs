@@ -9,7 +9,7 @@ namespace Undying.Storyline
         [SerializeField]
         private bool debug;
 
-        public HashSet<QuestGraphBase> runningquesrGprahs = new HashSet<QuestGraphBase>();
+        public HashSet<QuestGraphBase> runningQuestGraphs = new HashSet<QuestGraphBase>();
 
         private void Log(string str)
         {
