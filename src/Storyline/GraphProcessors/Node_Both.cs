@@ -42,13 +42,13 @@ namespace Undying.Storyline
 
             foreach (SerializableEdge edge in edges)
             {
-                if ((int)edge.passThroughBuffer != 2)
+                if ((int)edge.passThroughBuffer != (int)QuestState.Entered)
                 {
-                    return 0;
+                    return (int)QuestState.Disabled;
                 }
             }
 
-            return 2;
+            return (int)QuestState.Entered;
         }
 
         // 端口修改方法触发的前提条件是：节点结构修改 - 节点连线改变或点击端口绘制区域的“加号”生成新端口

@@ -32,13 +32,13 @@ namespace Undying.Storyline
                 switch (this.State)
                 {
                     case QuestState.Disabled:
-                        if (this.InputValue == 2)
+                        if (this.InputValue == (int)QuestState.Entered)
                         {
                             this.State = QuestState.Enable;
                         }
                         break;
                     case QuestState.Enable:
-                        if (this.InputValue == 2)
+                        if (this.InputValue == (int)QuestState.Entered)
                         {
                             this.State = QuestState.Entered;
                         }

@@ -37,7 +37,7 @@ namespace Undying.Storyline
             switch (State)
             {
                 case QuestState.Disabled:
-                    if (InputValue == 2)
+                    if (InputValue == (int)QuestState.Entered)
                     {
                         State = QuestState.Enable;
                     }

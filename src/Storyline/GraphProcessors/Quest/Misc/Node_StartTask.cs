@@ -12,7 +12,7 @@ namespace Undying.Storyline
 
         protected override void Process()
         {
-            this.OutputValue = 2;
+            this.OutputValue = (int)QuestState.Entered;
         }
 
         protected override QuestState GetState()
