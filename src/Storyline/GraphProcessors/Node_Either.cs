@@ -64,8 +64,7 @@ namespace Undying.Storyline
         [CustomPortBehavior(nameof(inputs))]
         private IEnumerable<PortData> GetPortsForInputs(List<SerializableEdge> edges)
         {
-            int i = 0;
-            yield return new PortData { displayName = $"In {i}", displayType = typeof(int), acceptMultipleEdges = true };
+            yield return new PortData { displayName = "In 0", displayType = typeof(int), acceptMultipleEdges = true };
         }
     }
 }

@@ -33,7 +33,7 @@ namespace Undying.Storyline
             }
             else
             {
-                Debug.Log($"{"已经包含key为" + key+"的引用"+obj.name}");
+                Debug.Log("已经包含key为" + key + "的引用" + obj.name);
             }
         }
 
